@@ -109,7 +109,8 @@ static class Nivoi
 		ke.Ekrani = new GameObject[12];
 		for (int i = 0; i < 12; i++) {
 			ke.Ekrani[i] = new GameObject(imena[i]);
-			if (skripte[i] != null) Program.Popuni(ke.Ekrani[i].AddComponent(skripte[i]));
+			if (skripte[i] != null) ke.Ekrani[i].AddComponent(skripte[i]);
+			if (i > 0 && skripte[i] != null) Program.Popuni(ke.Ekrani[i].GetComponent(skripte[i]));
 			Ugasi(ke.Ekrani[i]);
 		}
 		Program.Popuni(ke);
@@ -118,7 +119,6 @@ static class Nivoi
 		podesavanja.JezikSkripta = xml;
 		Program.Popuni(podesavanja, "IkoniceJezici", 19);
 		Program.Popuni(ke.Ekrani[10].AddComponent<DownloadIcons>(), "DecaIkonice", 10);
-		Program.Popuni(ke.Ekrani[10].GetComponent<MiniGamesEkran>());
 		StandardniEkran(ke.Ekrani[0], xml, hud);
 	}
 
@@ -191,8 +191,8 @@ static class Nivoi
 			se.DugmiciVicSprite[i] = Kolajder("DugmeVic" + (i + 1), se.HolderSlider, 10f + 0.72f * i, -3.5f, 0.6f, 0.6f);
 			se.DugmiciVicSprite[i].AddComponent<SpriteRenderer>();
 		}
-		Program.Popuni(se, "PozadineDelovi", 3);
 		se.slika = Dete("slika", slikanje.transform);
+		Program.Popuni(se, "PozadineDelovi", 3);
 		se.slika.AddComponent<MeshRenderer>().material = se.SlikanaSlika1;
 		foreach (GameObject p in se.PozadineDelovi) p.AddComponent<MeshRenderer>().material = se.PozadinaMat;
 		Ugasi(carols, vicevi, slikanje, se.PozadineDelovi[1], se.PozadineDelovi[2]);
