@@ -203,11 +203,9 @@ namespace UnityEngine
 			return h;
 		}
 
-		static string Ime(int id) { return imena[id]; }
 		public void SetInteger(string name, int value) { Parametri[name] = value; }
-		public void SetInteger(int id, int value) { Parametri[Ime(id)] = value; }
+		public void SetInteger(int id, int value) { if (imena.ContainsKey(id)) Parametri[imena[id]] = value; }
 		public void SetFloat(string name, float value) { Parametri[name] = value; }
-		public void SetFloat(int id, float value) { Parametri[Ime(id)] = value; }
 		public void SetBool(string name, bool value) { Parametri[name] = value; }
 		public int GetInteger(string name) { object v; return Parametri.TryGetValue(name, out v) ? (int)v : 0; }
 		public float GetFloat(string name) { object v; return Parametri.TryGetValue(name, out v) ? (float)v : 0f; }
