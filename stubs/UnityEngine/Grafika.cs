@@ -205,7 +205,7 @@ namespace UnityEngine
 
 		static string Ime(int id) { return imena[id]; }
 		public void SetInteger(string name, int value) { Parametri[name] = value; }
-		public void SetInteger(int id, int value) { Parametri[Ime(id)] = value; }
+		public void SetInteger(int id, int value) { if (imena.ContainsKey(id)) Parametri[Ime(id)] = value; else Debug.Log("Parameter 'Hash " + id + "' does not exist."); }
 		public void SetFloat(string name, float value) { Parametri[name] = value; }
 		public void SetFloat(int id, float value) { Parametri[Ime(id)] = value; }
 		public void SetBool(string name, bool value) { Parametri[name] = value; }
