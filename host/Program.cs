@@ -73,7 +73,7 @@ static class Program
 			break;
 		case "show":
 			foreach (GameObject k in Engine.Objekti.Where(o => o.transform.parent == null && o.activeInHierarchy).ToList())
-				Prikazi(k.transform, 0, d.Length == 1);
+				Prikazi(k.transform, 0, d.Length == 1, d.Length > 1 ? d[1] : null);
 			if (GUI.Tekst != null && d.Length == 1) Console.WriteLine("textfield \"" + GUI.Tekst + "\"");
 			break;
 		case "prefs":
@@ -132,12 +132,13 @@ static class Program
 		return new Vector3(1f, 1f);
 	}
 
-	static void Prikazi(Transform t, int dubina, bool sve)
+	static void Prikazi(Transform t, int dubina, bool sve, string ime = null)
 	{
 		GameObject g = t.gameObject;
 		if (!g.activeSelf) return;
+		sve = sve || g.name == ime;
 		if (sve) Console.WriteLine(new string(' ', 2 * dubina) + g.name + Opis(g));
-		foreach (Transform d in t.Cast<Transform>().ToList()) Prikazi(d, dubina + 1, sve);
+		foreach (Transform d in t.Cast<Transform>().ToList()) Prikazi(d, dubina + 1, sve, ime);
 	}
 
 	static string Opis(GameObject g)
