@@ -119,6 +119,7 @@ static class Nivoi
 		Program.Popuni(podesavanja, "IkoniceJezici", 19);
 		Program.Popuni(ke.Ekrani[10].AddComponent<DownloadIcons>(), "DecaIkonice", 10);
 		Program.Popuni(ke.Ekrani[10].GetComponent<MiniGamesEkran>());
+		Dugmad(ke.Ekrani[9].transform, 10f, 0f, "DugmeX", "DugmeGames", "DugmePozadina", "DugmeVicevi", "DugmeCarols", "DugmeCards");
 		StandardniEkran(ke.Ekrani[0], xml, hud);
 	}
 
