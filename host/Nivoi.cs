@@ -119,6 +119,15 @@ static class Nivoi
 		podesavanja.JezikSkripta = xml;
 		Program.Popuni(podesavanja, "IkoniceJezici", 19);
 		Program.Popuni(ke.Ekrani[10].AddComponent<DownloadIcons>(), "DecaIkonice", 10);
+		string[][] dugmad = { null, new[] { "DugmeX", "Dugme1", "Dugme2", "Dugme3", "Dugme4", "Dugme5", "Dugme6", "Dugme7" },
+			new[] { "DugmeX", "Dugme1", "Dugme2", "Dugme3", "Dugme4", "Dugme5" }, new[] { "OKDugme" }, null, new[] { "DugmeSad", "DugmeNormal", "DugmeHappy" },
+			new[] { "DugmeNo", "DugmeYes" }, new[] { "OKDugme" }, null, new[] { "DugmeX", "DugmeGames", "DugmePozadina", "DugmeVicevi", "DugmeCarols", "DugmeCards" },
+			new[] { "DugmeX" }, new[] { "VolumePozadina" } };
+		for (int i = 1; i < 12; i++)
+			if (dugmad[i] != null) Dugmad(ke.Ekrani[i].transform, 10f, 4.5f, dugmad[i]);
+		Dugmad(ke.Ekrani[10].GetComponent<MiniGamesEkran>().HolderSlider, 10f, 2.9f, "Igrica1", "Igrica2", "Igrica3", "Igrica4", "Igrica5", "Igrica6",
+			"Igrica7", "Igrica8", "Igrica9", "Igrica10", "Igrica11", "Igrica12", "IgricaJelly", "IgricaIksOks", "MyElly", "MyGu", "MyPinocchio");
+		ke.Ekrani[10].GetComponent<MiniGamesEkran>().HolderSlider.localPosition = new Vector3(0f, 0.65f, 0f);
 		StandardniEkran(ke.Ekrani[0], xml, hud);
 	}
 

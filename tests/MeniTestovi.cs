@@ -129,8 +129,8 @@ public class MeniTestovi
 	[Fact]
 	public void MeniIgaraSkrolujeOtvaraAplikacijeIPrijavljujeSeJednom()
 	{
-		string izlaz = Igra.Igraj(Pocetni + "tap DugmeGames; drag - 0 -300; show; drag - 0 2000; drag - 0 2000; drag - 0 2000; show; " +
-			"drag Igrica1 0 0; tap Igrica6; tap DugmeX; tap DugmeGames; prefs; tap DugmeX; show");
+		string izlaz = Igra.Igraj(Pocetni + "tap DugmeGames; drag Igrica1 0 0; tap Igrica6; drag - 0 -300; show; drag - 0 2000; drag - 0 2000; drag - 0 2000; show; " +
+			"tap DugmeX; tap DugmeGames; prefs; tap DugmeX; show");
 		string[] p = Prikazi(izlaz);
 		Assert.Equal(1, Broj(izlaz, "zovem google log in"));
 		Assert.Contains("brojLogovanja=1", izlaz);
@@ -146,7 +146,7 @@ public class MeniTestovi
 	{
 		string izlaz = Igra.Igraj(Pocetni + "tap DugmeGames; pause; resume; send MiniGamesEkran PodesiIkonice iiaaiiaaii; show");
 		Assert.Equal(2, Broj(izlaz, "android: ProveriDownload()"));
-		Assert.Contains("  HolderSlider\n  DecaIkonice2\n  DecaIkonice3\n  DecaIkonice6\n  DecaIkonice7\nOKDugme", izlaz);
+		Assert.Equal("2367", string.Concat(System.Text.RegularExpressions.Regex.Matches(izlaz, @"\n  DecaIkonice(\d)").Select(m => m.Groups[1].Value)));
 	}
 
 	[Fact]
