@@ -18,11 +18,6 @@ static class MiniIgre
 		}
 	}
 
-	static void Ugasi(params GameObject[] objekti)
-	{
-		foreach (GameObject g in objekti) g.SetActive(false);
-	}
-
 	static void Nivo(int n)
 	{
 		Camera kamera = Nivoi.Kamera("Main Camera", 0f, true);
@@ -60,7 +55,7 @@ static class MiniIgre
 		KontrolaIgre ki = kontrola.AddComponent<KontrolaIgre>();
 		ki.HUD = hud;
 		ki.KrajEkran = kraj;
-		Ugasi(loader, crno, pauza, kraj);
+		Nivoi.Ugasi(loader, crno, pauza, kraj);
 
 		if (n == 3) Skok();
 		else if (n == 4) Spikes(kamera);
@@ -115,7 +110,7 @@ static class MiniIgre
 		ObjasnjenjeWatch o = new GameObject("Objasnjenje").AddComponent<ObjasnjenjeWatch>();
 		o.Kontrola = kontrola;
 		Program.Popuni(o);
-		Ugasi(kontrola, o.Levo, o.Desno, o.Tap);
+		Nivoi.Ugasi(kontrola, o.Levo, o.Desno, o.Tap);
 
 		GameObject igrac = new GameObject("Igrac");
 		igrac.transform.position = new Vector3(0f, -3.5f, 0f);
@@ -126,7 +121,7 @@ static class MiniIgre
 		Nivoi.Kolajder("Veliki", null, -1.5f, -1.5f);
 		Nivoi.Kolajder("Pahulja", null, 1.5f, -1.5f);
 		GameObject efekat = Nivoi.Dete("Eksplozija", new GameObject("PustiEfekat").AddComponent<PustiEfekat>().transform);
-		Ugasi(t.Efekat, efekat);
+		Nivoi.Ugasi(t.Efekat, efekat);
 
 		Camera hudKamera = Nivoi.Kamera("HudKamera", 10f, false);
 		GameObject levo = new GameObject("LevaStrana");
@@ -145,7 +140,7 @@ static class MiniIgre
 		GlavnaSve glavna = new GameObject("GLAVNI").AddComponent<GlavnaSve>();
 		Program.Popuni(glavna, "Ekrani", 3);
 		Nivoi.Dugmad(glavna.transform, 0f, -2.7f, "Stats", "Themes");
-		Ugasi(g.Manager, glavna.Ekrani[0], glavna.Ekrani[1], glavna.Ekrani[2]);
+		Nivoi.Ugasi(g.Manager, glavna.Ekrani[0], glavna.Ekrani[1], glavna.Ekrani[2]);
 	}
 
 	static void IksOks()

@@ -53,7 +53,7 @@ static class Nivoi
 		return g.AddComponent<Camera>();
 	}
 
-	static void Ugasi(params GameObject[] objekti)
+	public static void Ugasi(params GameObject[] objekti)
 	{
 		foreach (GameObject g in objekti) g.SetActive(false);
 	}
