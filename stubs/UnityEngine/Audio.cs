@@ -59,7 +59,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public float pitch = 1f;
-		public bool loop;
 		float pocetak = -1f;
 
 		public void Play() { pocetak = Time.time; }
@@ -70,7 +69,7 @@ namespace UnityEngine
 
 		public bool isPlaying
 		{
-			get { return pocetak >= 0f && clip != null && (loop || time < clip.length); }
+			get { return pocetak >= 0f && clip != null && time < clip.length; }
 		}
 	}
 
@@ -88,7 +87,7 @@ namespace UnityEngine
 			double[] re = new double[n], im = new double[n];
 			foreach (GameObject g in Engine.Objekti.Where(g => g.activeInHierarchy))
 				foreach (AudioSource s in g.komponente.OfType<AudioSource>().Where(s => s.enabled && s.isPlaying))
-					for (int i = 0; i < n; i++) re[i] += s.clip.Uzorak(s.time - (n - i) * s.pitch / 44100.0, channel, s.loop);
+					for (int i = 0; i < n; i++) re[i] += s.clip.Uzorak(s.time - (n - i) * s.pitch / 44100.0, channel, false);
 			for (int i = 0; i < n; i++) {
 				double x = 2 * Math.PI * i / (n - 1), w = 1;
 				switch (window) {

@@ -207,9 +207,6 @@ namespace UnityEngine
 		public void SetInteger(int id, int value) { if (imena.ContainsKey(id)) Parametri[imena[id]] = value; }
 		public void SetFloat(string name, float value) { Parametri[name] = value; }
 		public void SetBool(string name, bool value) { Parametri[name] = value; }
-		public int GetInteger(string name) { object v; return Parametri.TryGetValue(name, out v) ? (int)v : 0; }
-		public float GetFloat(string name) { object v; return Parametri.TryGetValue(name, out v) ? (float)v : 0f; }
-		public bool GetBool(string name) { object v; return Parametri.TryGetValue(name, out v) && (bool)v; }
 	}
 
 	public class Animation : Behaviour { }

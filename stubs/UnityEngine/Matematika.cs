@@ -81,9 +81,7 @@ namespace UnityEngine
 		public static float Clamp(float value, float min, float max) { return value < min ? min : value > max ? max : value; }
 		public static float Lerp(float a, float b, float t) { return a + (b - a) * Clamp(t, 0f, 1f); }
 		public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }
-		public static float Abs(float f) { return Math.Abs(f); }
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
-		public static float Max(float a, float b) { return Math.Max(a, b); }
 	}
 
 	/// <summary>Seeded, so that runs repeat exactly.</summary>

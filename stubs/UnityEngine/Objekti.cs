@@ -81,8 +81,6 @@ namespace UnityEngine
 		}
 
 		public void Invoke(string methodName, float time) { Engine.Pozivi.Add(Tuple.Create(this, methodName, Time.time + time)); }
-
-		public static void print(object message) { Debug.Log(message); }
 	}
 
 	public class Coroutine
@@ -216,7 +214,6 @@ namespace UnityEngine
 			}
 		}
 
-		public void SetParent(Transform p) { parent = p; }
 		public Transform root { get { return roditelj == null ? this : roditelj.root; } }
 		public int childCount { get { return deca.Count; } }
 		public Transform GetChild(int index) { return deca[index]; }
@@ -229,7 +226,6 @@ namespace UnityEngine
 		}
 
 		public void Translate(float x, float y, float z) { localPosition += new Vector3(x, y, z); }
-		public void Translate(Vector3 translation) { localPosition += translation; }
 
 		internal IEnumerable<Transform> SviIspod()
 		{
