@@ -12,6 +12,9 @@ static class Igra
 		return f;
 	}
 
+	/// <summary>How many times the text stands in the output.</summary>
+	public static int Broj(string izlaz, string tekst) { return izlaz.Split(tekst).Length - 1; }
+
 	public static string Igraj(string komande, string folder = null)
 	{
 		ProcessStartInfo p = new ProcessStartInfo("dotnet") {

@@ -10,15 +10,13 @@ public class MeniTestovi
 	/// <summary>What each `show` printed, in order (each starts at the first root object).</summary>
 	static string[] Prikazi(string izlaz) { return izlaz.Split("\nKomunikacija\n").Skip(1).ToArray(); }
 
-	static int Broj(string izlaz, string s) { return izlaz.Split(s).Length - 1; }
-
 	[Fact]
 	public void NazadIDugmadVodeIzmedjuEkranaMenija()
 	{
 		string izlaz = Igra.Igraj(Podesavanja + "tap Dugme1; key Escape; tap Dugme5; key Escape; tap Dugme6; key Escape; " +
 			"tap DugmeX; tap DugmeGames; key Escape; tap DugmeSettings; key Escape; show");
-		Assert.Equal(5, Broj(izlaz, "proverio google:"));
-		Assert.Equal(1, Broj(izlaz, "android: ProveriDownload()"));
+		Assert.Equal(5, Igra.Broj(izlaz, "proverio google:"));
+		Assert.Equal(1, Igra.Broj(izlaz, "android: ProveriDownload()"));
 		Assert.DoesNotContain("android: Facebook", izlaz);
 		Assert.Contains("\n0StandardniEkran\n", Prikazi(izlaz)[0]);
 	}
@@ -42,7 +40,7 @@ public class MeniTestovi
 		string izlaz = Igra.Igraj("wait 1; send Komunikacija ChartboostPrikazan x; key Escape; show; " +
 			"send Komunikacija ChartboostSklonjen x; key Escape; show");
 		string[] p = Prikazi(izlaz);
-		Assert.Equal(1, Broj(izlaz, "android: SkloniChartboost(igra)"));
+		Assert.Equal(1, Igra.Broj(izlaz, "android: SkloniChartboost(igra)"));
 		Assert.StartsWith("  ChartboostColl\n", p[0]);
 		Assert.Contains("\nObjashnjenjeEkran\n", p[0]);
 		Assert.DoesNotContain("ChartboostColl", p[1]);
@@ -132,7 +130,7 @@ public class MeniTestovi
 		string izlaz = Igra.Igraj(Pocetni + "tap DugmeGames; drag Igrica1 0 0; tap Igrica6; drag - 0 -300; show; drag - 0 2000; drag - 0 2000; drag - 0 2000; show; " +
 			"tap DugmeX; tap DugmeGames; prefs; tap DugmeX; show");
 		string[] p = Prikazi(izlaz);
-		Assert.Equal(1, Broj(izlaz, "zovem google log in"));
+		Assert.Equal(1, Igra.Broj(izlaz, "zovem google log in"));
 		Assert.Contains("brojLogovanja=1", izlaz);
 		Assert.Contains("  HolderSlider pos=(0, 0.65, 0)\n", p[0]);
 		Assert.Contains("  HolderSlider pos=(0, 5.58, 0)\n", p[1]);
@@ -145,7 +143,7 @@ public class MeniTestovi
 	public void IkoniceZaPreuzimanjePoOdgovoruAktivnosti()
 	{
 		string izlaz = Igra.Igraj(Pocetni + "tap DugmeGames; pause; resume; send MiniGamesEkran PodesiIkonice iiaaiiaaii; show");
-		Assert.Equal(2, Broj(izlaz, "android: ProveriDownload()"));
+		Assert.Equal(2, Igra.Broj(izlaz, "android: ProveriDownload()"));
 		Assert.Equal("2367", string.Concat(System.Text.RegularExpressions.Regex.Matches(izlaz, @"\n  DecaIkonice(\d)").Select(m => m.Groups[1].Value)));
 	}
 
@@ -168,7 +166,7 @@ public class MeniTestovi
 			"tap OKDugme; tap DugmeSettings; tap Dugme7; send GooglePlay PovecajJump; prefs");
 		Assert.Contains("GooglePlay: signed in\nandroid: OnemoguciResume(igra)\nGooglePlay: leaderboard LEADERBOARD_ID_3", izlaz);
 		Assert.Contains("brojPaljenjajump 49\nbrojPaljenjajump 50\nGooglePlay: achievement ACHIEVEMENT_ID_2 100\n", izlaz);
-		Assert.Equal(1, Broj(izlaz, "achievement"));
+		Assert.Equal(1, Igra.Broj(izlaz, "achievement"));
 		Assert.Contains("brojJump=51", izlaz);
 	}
 
@@ -188,7 +186,7 @@ public class MeniTestovi
 		Assert.Contains("\n  Zvono", p[5]);
 		Assert.Contains("  Zvuci25 playing", p[7]);
 		Assert.Contains("\nTutorijal\n", p[7]);
-		Assert.Equal(2, Broj(izlaz, "level 2 Glavni"));
+		Assert.Equal(2, Igra.Broj(izlaz, "level 2 Glavni"));
 	}
 
 	[Fact]
@@ -197,7 +195,7 @@ public class MeniTestovi
 		string izlaz = Igra.Igraj(Podesavanja + "tap Dugme3; tap Dugme2; wait 0.2; show; tap SkipDugme; wait 0.2; " +
 			"tap DugmeSettings; tap Dugme2; wait 0.2; key Escape; wait 0.2");
 		Assert.Contains("  SkipText text=\"Passer\"", Prikazi(izlaz)[0]);
-		Assert.Equal(2, Broj(izlaz, "level 1 Tutorijal"));
-		Assert.Equal(3, Broj(izlaz, "level 2 Glavni"));
+		Assert.Equal(2, Igra.Broj(izlaz, "level 1 Tutorijal"));
+		Assert.Equal(3, Igra.Broj(izlaz, "level 2 Glavni"));
 	}
 }

@@ -11,8 +11,6 @@ public class MiniIgreTestovi
 	/// <summary>What each show printed (and the lines after it), in order from 1.</summary>
 	static string[] Prikazi(string izlaz) { return izlaz.Split("\nKomunikacija\n"); }
 
-	static int Broj(string izlaz, string tekst) { return Regex.Matches(izlaz, Regex.Escape(tekst)).Count; }
-
 	[Fact]
 	public void PauzaNastavljaPonavljaIIzlazi()
 	{
@@ -28,8 +26,8 @@ public class MiniIgreTestovi
 			Assert.Contains("\nHUD\n", s[i]);
 			Assert.DoesNotContain("\nPauzaEkran\n", s[i]);
 		}
-		Assert.Equal(2, Broj(izlaz, "level 3 Skok"));
-		Assert.Equal(2, Broj(izlaz, "level 5 WatchOut"));
+		Assert.Equal(2, Igra.Broj(izlaz, "level 3 Skok"));
+		Assert.Equal(2, Igra.Broj(izlaz, "level 5 WatchOut"));
 		Assert.Contains("\nMiniGamesEkran\n", s[4]);
 		Assert.Contains("\n  Loader\n", s[4]);
 		Assert.DoesNotContain("\n  Loader\n", s[5]);
@@ -44,7 +42,7 @@ public class MiniIgreTestovi
 		string izlaz = Igra.Igraj(Meni + "tap Igrica4; send Komunikacija ChartboostPrikazan x; tap PauzaDugme; key Escape; show; " +
 			"tap Resume; send Kontrola KrajJedne; key Escape; wait 0.1; show");
 		string[] s = Prikazi(izlaz);
-		Assert.Equal(2, Broj(izlaz, "android: SkloniChartboost(igra)"));
+		Assert.Equal(2, Igra.Broj(izlaz, "android: SkloniChartboost(igra)"));
 		Assert.Contains("\nPauzaEkran\n", s[1]);
 		Assert.Contains("\nKrajIgrice\n", s[2]);
 		Assert.DoesNotContain("level 2 Glavni", s[2]);
@@ -59,11 +57,11 @@ public class MiniIgreTestovi
 		string[] s = Prikazi(izlaz);
 		Assert.Contains("\nKrajIgrice\n", s[1]);
 		Assert.DoesNotContain("\nHUD\n", s[1]);
-		Assert.Equal(3, Broj(izlaz, "android: FlurryDogadjaj(KrajIgrice:Skok)"));
-		Assert.Equal(2, Broj(izlaz, "android: Reklame(KrajMiniIgrice)"));
+		Assert.Equal(3, Igra.Broj(izlaz, "android: FlurryDogadjaj(KrajIgrice:Skok)"));
+		Assert.Equal(2, Igra.Broj(izlaz, "android: Reklame(KrajMiniIgrice)"));
 		Assert.True(izlaz.IndexOf("\nKrajIgrice\n") < izlaz.IndexOf("Reklame(KrajMiniIgrice)"));
 		Assert.Contains("LEADERBOARD_ID_1", s[1]);
-		Assert.Equal(3, Broj(izlaz, "level 3 Skok"));
+		Assert.Equal(3, Igra.Broj(izlaz, "level 3 Skok"));
 		Assert.Contains("\nMiniGamesEkran\n", s[2]);
 		Assert.Contains("\nMiniGamesEkran\n", s[3]);
 	}
@@ -107,9 +105,9 @@ public class MiniIgreTestovi
 		string izlaz = Igra.Igraj(Meni + "tap Igrica5; send Boje PromeniBojuPozadine 1; wait 0.5; show; wait 0.6; show; " +
 			string.Concat(Enumerable.Repeat("send Boje PromeniBojuPozadine 1; ", 23)) + "wait 1.1; show");
 		string[] s = Prikazi(izlaz);
-		Assert.Equal(5, Broj(s[1], "RGBA(0.061, 0.5, 0.939, 1)"));
-		Assert.Equal(5, Broj(s[2], "RGBA(0.083, 0.5, 0.917, 1)"));
-		Assert.Equal(5, Broj(s[3], "RGBA(0.042, 0.5, 0.958, 1)"));
+		Assert.Equal(5, Igra.Broj(s[1], "RGBA(0.061, 0.5, 0.939, 1)"));
+		Assert.Equal(5, Igra.Broj(s[2], "RGBA(0.083, 0.5, 0.917, 1)"));
+		Assert.Equal(5, Igra.Broj(s[3], "RGBA(0.042, 0.5, 0.958, 1)"));
 	}
 
 	[Fact]
@@ -151,12 +149,12 @@ public class MiniIgreTestovi
 		string izlaz = Igra.Igraj("wait 1; send Komunikacija PromeniJezik Tajlandski; wait 1; tap DugmeGames; wait 1; " + igrice +
 			"send Komunikacija PromeniJezik Arapski; wait 1; tap DugmeGames; wait 1; " + igrice);
 		string tai = izlaz.Substring(0, izlaz.LastIndexOf("level 3 Skok")), arapski = izlaz.Substring(tai.Length);
-		Assert.Equal(21, Broj(tai, "font=thaiFont"));
-		Assert.Equal(9, Broj(tai, "font=taiFont"));
-		Assert.Equal(3, Broj(tai, "text=\"\u0E04\u0E30\u0E41\u0E19\u0E19\u0E23\u0E27\u0E21\" font=thaiFont"));
-		Assert.Equal(3, Broj(arapski, "text=\"" + UkupnoArapski + "\" font=Normalan"));
+		Assert.Equal(21, Igra.Broj(tai, "font=thaiFont"));
+		Assert.Equal(9, Igra.Broj(tai, "font=taiFont"));
+		Assert.Equal(3, Igra.Broj(tai, "text=\"\u0E04\u0E30\u0E41\u0E19\u0E19\u0E23\u0E27\u0E21\" font=thaiFont"));
+		Assert.Equal(3, Igra.Broj(arapski, "text=\"" + UkupnoArapski + "\" font=Normalan"));
 		Assert.Contains("text=\"\uFEED\uFE83 \uFEB2\uFEDB\uFE87\" font=ObicanFont", arapski);
-		Assert.Equal(0, Broj(arapski, "font=thaiFont") + Broj(arapski, "font=taiFont"));
+		Assert.Equal(0, Igra.Broj(arapski, "font=thaiFont") + Igra.Broj(arapski, "font=taiFont"));
 	}
 
 	[Fact]
