@@ -83,10 +83,12 @@ static class Nivoi
 
 	static void Tutorijal()
 	{
-		Program.KameraZaDugmad = Kamera("Main Camera", 0f, true);
+		Kamera("Main Camera", 0f, true);
 		GameObject t = new GameObject("Tutorijal");
 		Tutorijal tut = t.AddComponent<Tutorijal>();
 		Glava(t.transform, 0f);
+		Kolajder("Stomak", t.transform, 0f, -0.5f, 1.6f, 1f);
+		tut.SkipText = Dete("SkipText", Kolajder("SkipDugme", t.transform, 2f, 4.4f, 1.2f, 0.6f).transform).AddComponent<TextMesh>();
 		tut.GlavaColl = GameObject.Find("GlavaSredinaDoleColl");
 		tut.RukaColl = GameObject.Find("LevaRukaColl");
 		Program.Popuni(tut);

@@ -9,9 +9,8 @@ using UnityEngine;
 
 static class Program
 {
-	/// <summary>The camera whose view holds the buttons that the host adds to a level.</summary>
+	/// <summary>The camera that the level's scripts get in their empty Camera fields.</summary>
 	public static Camera KameraZaDugmad;
-	static int sledecaCelija;
 
 	static void Main(string[] args)
 	{
@@ -95,17 +94,12 @@ static class Program
 		return Engine.Objekti.Select(o => o.GetComponent<Camera>()).Where(c => c != null);
 	}
 
-	/// <summary>The screen point of an object: through the camera whose view holds it.</summary>
+	/// <summary>The screen point of an active object: through the camera whose view holds it.</summary>
 	static Vector3 Tacka(string ime)
 	{
-		if (ime == "-") return SlobodnaTacka(false);
-		GameObject g = Engine.Objekti.FirstOrDefault(o => o.name == ime && o.activeInHierarchy) ?? Engine.Objekti.FirstOrDefault(o => o.name == ime);
-		if (g == null) {
-			g = new GameObject(ime);
-			g.AddComponent<Collider>().size = new Vector3(0.6f, 0.6f, 1f);
-			Vector3 s = SlobodnaTacka(true);
-			g.transform.position = KameraZaDugmad.ScreenToWorldPoint(new Vector3(s.x, s.y, 10f));
-		}
+		if (ime == "-") return SlobodnaTacka();
+		GameObject g = GameObject.Find(ime);
+		if (g == null) throw new Exception("no active object " + ime);
 		foreach (Camera c in Kamere().Where(c => c.gameObject.activeInHierarchy)) {
 			Vector3 s = c.WorldToScreenPoint(g.transform.position);
 			if (s.x >= 0 && s.x <= Screen.width && s.y >= 0 && s.y <= Screen.height && s.z > 0) return new Vector3(s.x, s.y);
@@ -114,20 +108,16 @@ static class Program
 	}
 
 	/// <summary>A point of the screen where no camera sees any collider, active or not.</summary>
-	static Vector3 SlobodnaTacka(bool zauzmi)
+	static Vector3 SlobodnaTacka()
 	{
 		List<Collider> svi = Engine.Objekti.Select(o => o.GetComponent<Collider>()).Where(c => c != null).ToList();
-		IEnumerable<int> celije = Enumerable.Range(zauzmi ? sledecaCelija : 0, zauzmi ? 8 * 14 - sledecaCelija : 8 * 14);
-		foreach (int i in zauzmi ? celije : celije.OrderBy(i => Math.Abs(i % 8 - 3.5f) + Math.Abs(i / 8 - 6.5f))) {
+		foreach (int i in Enumerable.Range(0, 8 * 14).OrderBy(i => Math.Abs(i % 8 - 3.5f) + Math.Abs(i / 8 - 6.5f))) {
 			Vector3 s = new Vector3(45f + 90f * (i % 8), Screen.height - 45f - 90f * (i / 8));
 			bool slobodno = Kamere().All(k => {
 				Vector3 w = k.ScreenToWorldPoint(s);
 				return !svi.Any(c => Math.Abs(w.x - c.transform.position.x) <= c.size.x / 2f + 0.4f && Math.Abs(w.y - c.transform.position.y) <= c.size.y / 2f + 0.4f);
 			});
-			if (slobodno) {
-				if (zauzmi) sledecaCelija = i + 1;
-				return s;
-			}
+			if (slobodno) return s;
 		}
 		return new Vector3(1f, 1f);
 	}

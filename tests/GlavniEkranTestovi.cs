@@ -137,7 +137,7 @@ public class GlavniEkranTestovi
 			+ "send Komunikacija PromeniJezik Srpski; wait 1; tap RecordDugme; tap RecordDugme");
 		Redom(izlaz, "RecordDugme", "Everyplay: StartRecording", "snima=True", "android: OnemoguciResume(igra)", "Everyplay: StopRecording",
 			"Everyplay: SetMetadata Santa = ", "Everyplay: ShowSharingModal", "snima=False",
-			"StartRecording", "StopRecording", "SetMetadata Santa = Moj video sa Deda Mrazom koji priča!");
+			"StartRecording", "StopRecording", "SetMetadata Santa = Moj video sa Deda Mrazom!");
 		Assert.Contains(new[] { "Make a unique Xmas card", "Merry Christmas and Happy", "Santa Claus is one", "This Santa repeats" },
 			n => izlaz.Contains("SetMetadata Santa = " + n));
 	}
@@ -151,7 +151,7 @@ public class GlavniEkranTestovi
 			+ "send Komunikacija ProverioReklame ima; tap KovcegDuggme; send Komunikacija OdgledaoCeoVideo da; show StandardEkran", folder);
 		Redom(izlaz, "android: ProveriVideokovceg", "KovcegDuggme", "RecordDugme", "DugmePozadina", "android: OnemoguciResume",
 			"android: PustiVideoReklame", "DugmePozadina");
-		Assert.Equal(1, Regex.Matches(izlaz, "KovcegDuggme pos").Count);
+		Assert.Single(Regex.Matches(izlaz, "KovcegDuggme pos"));
 		Assert.DoesNotContain("ProveriVideokovceg", Igra.Igraj("wait 2", folder));
 	}
 

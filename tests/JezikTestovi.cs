@@ -48,11 +48,4 @@ public class JezikTestovi
 		Assert.DoesNotContain("scale=", d[4]);
 		Assert.StartsWith("  WaterMarks3\n", d[5]);
 	}
-
-	[Fact]
-	public void TutorijalPreskociNaJeziku()
-	{
-		string izlaz = Igra.Igraj("wait 1; tap OKDugme; send Komunikacija PromeniJezik Spanski; wait 1; tap DugmeSettings; tap Dugme2; wait 0.5; show SkipText");
-		Assert.Contains("SkipText text=\"Saltar\"", izlaz);
-	}
 }

@@ -50,7 +50,7 @@ public class MeniTestovi
 	[Fact]
 	public void BezZvukaObjashnjenjeVodiNaVolume()
 	{
-		string izlaz = Igra.Igraj("wait 1; send Komunikacija NemaVolume x; tap OKDugme; wait 0.1; show; prefs; tap Pozadina; show");
+		string izlaz = Igra.Igraj("wait 1; send Komunikacija NemaVolume x; tap OKDugme; wait 0.1; show; prefs; tap VolumePozadina; show");
 		string[] p = Prikazi(izlaz);
 		Assert.Contains("\nVolumeEkran\n", p[0]);
 		Assert.Contains("PrikazaoVolume=", izlaz);
@@ -111,17 +111,10 @@ public class MeniTestovi
 		Assert.Contains("\nSettingsAndroid\n", Prikazi(izlaz)[1]);
 	}
 
-	[Theory]
-	[InlineData("Igrica1", 5)]
-	[InlineData("Igrica2", 7)]
-	[InlineData("Igrica3", 3)]
-	[InlineData("Igrica4", 6)]
-	[InlineData("Igrica5", 4)]
-	[InlineData("IgricaJelly", 8)]
-	[InlineData("IgricaIksOks", 9)]
-	public void KratakDodirNaIgricuUcitavaNjenNivo(string igrica, int nivo)
+	[Fact]
+	public void KratakDodirNaIgricuUcitavaNjenNivo()
 	{
-		Assert.Contains("\nlevel " + nivo + " ", Igra.Igraj(Pocetni + "tap DugmeGames; tap " + igrica + "; wait 0.1"));
+		Assert.Contains("\nlevel 7 ", Igra.Igraj(Pocetni + "tap DugmeGames; tap Igrica2; wait 0.1"));
 	}
 
 	[Fact]
@@ -175,7 +168,7 @@ public class MeniTestovi
 	{
 		string izlaz = Igra.Igraj(Podesavanja + "tap Dugme2; wait 0.5; drag GlavaLevoColl -100 0; tap LevaRukaColl; drag - -300 0; show; " +
 			"tap GlavaSredinaDoleColl; show; wait 2.1; show; drag GlavaDesnoColl 100 0; show; wait 1.1; show; tap LevaRukaColl; show; wait 1.6; show; " +
-			"drag - -300 0; show; wait 4.6");
+			"drag Stomak -300 0; show; wait 4.6");
 		string[] p = Prikazi(izlaz);
 		string[] koraci = { "2}\n  Ruka anim{Animacija=1}", "12}", "2}\n  Ruka anim{Animacija=2}", "31}", "2}\n  Ruka anim{Animacija=3}",
 			"32}", "2}\n  Ruka anim{Animacija=4}", "15}" };

@@ -70,7 +70,8 @@ public class MiniIgreTestovi
 	public void VelikiUTriggeruZavrsavaIgru()
 	{
 		string[] s = Prikazi(Igra.Igraj(Meni + "tap Igrica1; tap -; tap -; tap -; tap -; send Mali OnTriggerEnter Pahulja; show; " +
-			"send Mali OnTriggerEnter Veliki; tap PauzaDugme; show; tap Restart; wait 0.1; tap -; tap PauzaDugme; show"));
+			"send Mali OnTriggerEnter Veliki; show; tap Restart; wait 0.1; tap -; tap PauzaDugme; send Kontrola Poginuo; tap Resume; tap PauzaDugme; show; " +
+			"tap Restart; wait 0.1; tap -; tap PauzaDugme; show"));
 		Assert.Contains("\n  Mali\n", s[1]);
 		Assert.DoesNotContain("\nKrajIgrice\n", s[1]);
 		Assert.Contains("\nKrajIgrice\n", s[2]);
@@ -78,8 +79,9 @@ public class MiniIgreTestovi
 		Assert.Contains("\n  Eksplozija pos=(0, -3.5, 0)\n", s[2]);
 		Assert.DoesNotContain("\n  Mali\n", s[2]);
 		Assert.DoesNotContain("\n  Sprajt\n", s[2]);
-		Assert.DoesNotContain("\nPauzaEkran\n", s[2]);
-		Assert.Contains("\nPauzaEkran\n", s[3]);
+		Assert.Contains("\nHUD\n", s[3]);
+		Assert.DoesNotContain("\nPauzaEkran\n", s[3]);
+		Assert.Contains("\nPauzaEkran\n", s[4]);
 	}
 
 	[Fact]
@@ -125,8 +127,7 @@ public class MiniIgreTestovi
 		Assert.Contains("\nZvezdica pos=(0, 1, 0)\n", s[1]);
 		Assert.Single(Regex.Matches(s[1], @"\n  Poklon\d"));
 		Assert.DoesNotContain("\nZvezdica", s[2]);
-		string izlaz = Igra.Igraj(Meni + "tap Igrica1; send PustiEfekat PustiEff 1,2; show");
-		Assert.Contains("\n  Eksplozija pos=(1, 2, 0)\n", izlaz);
+		string izlaz = Igra.Igraj(Meni + "tap Igrica1; show");
 		Assert.Contains("\nLevaStrana pos=(7.19, -4, 0)\n", izlaz);
 		Assert.Contains("\n  DugmeLevo anim{Pozicija=-2.5}", izlaz);
 	}

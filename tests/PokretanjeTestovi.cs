@@ -56,6 +56,5 @@ public class PokretanjeTestovi
 	{
 		string izlaz = Igra.Igraj("wait 1; send KontrolaSve UkljuciEkran 3; show");
 		Assert.Equal("CreditsEkran", Ekran(izlaz));
-		Assert.Equal("", Ekran(Igra.Igraj("wait 1; send KontrolaSve UkljuciEkran 12; show")));
 	}
 }

@@ -84,10 +84,10 @@ namespace UnityEngine
 		public static float Sqrt(float f) { return (float)Math.Sqrt(f); }
 	}
 
-	/// <summary>Seeded, so that runs repeat exactly.</summary>
+	/// <summary>Seeded afresh each launch, as the engine does.</summary>
 	public static class Random
 	{
-		static System.Random rnd = new System.Random(1);
+		static System.Random rnd = new System.Random();
 		public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
 		public static float Range(float min, float max) { return min + (float)rnd.NextDouble() * (max - min); }
 	}
