@@ -73,7 +73,7 @@ namespace UnityEngine
 		}
 	}
 
-	public enum FFTWindow { Rectangular, Triangle, Hamming, Hanning, Blackman, BlackmanHarris }
+	public enum FFTWindow { BlackmanHarris }
 
 	public static class AudioListener
 	{
@@ -86,15 +86,11 @@ namespace UnityEngine
 			if (n < 128 || n > 16384 || (n & (n - 1)) != 0) { Debug.LogError("Length of samples buffer must be a power of two between 64 and 8192."); return; }
 			double[] re = new double[n], im = new double[n];
 			foreach (GameObject g in Engine.Objekti.Where(g => g.activeInHierarchy))
-				foreach (AudioSource s in g.komponente.OfType<AudioSource>().Where(s => s.enabled && s.isPlaying))
+				foreach (AudioSource s in g.komponente.OfType<AudioSource>().Where(s => s.isPlaying))
 					for (int i = 0; i < n; i++) re[i] += s.clip.Uzorak(s.time - (n - i) * s.pitch / 44100.0, channel, false);
 			for (int i = 0; i < n; i++) {
 				double x = 2 * Math.PI * i / (n - 1), w = 1;
 				switch (window) {
-					case FFTWindow.Triangle: w = 1 - Math.Abs(2.0 * i / (n - 1) - 1); break;
-					case FFTWindow.Hamming: w = 0.54 - 0.46 * Math.Cos(x); break;
-					case FFTWindow.Hanning: w = 0.5 - 0.5 * Math.Cos(x); break;
-					case FFTWindow.Blackman: w = 0.42 - 0.5 * Math.Cos(x) + 0.08 * Math.Cos(2 * x); break;
 					case FFTWindow.BlackmanHarris: w = 0.35875 - 0.48829 * Math.Cos(x) + 0.14128 * Math.Cos(2 * x) - 0.01168 * Math.Cos(3 * x); break;
 				}
 				re[i] *= w * volume;
@@ -127,8 +123,6 @@ namespace UnityEngine
 		static bool petlja;
 		static float pocetak;
 		static long upisano, zvukOd, cekaOd;
-
-		public static string[] devices { get { return new[] { "Microphone" }; } }
 
 		/// <summary>The microphone hears this 16-bit PCM WAV next: from 0.3 s after the next Start, or from now if it is recording. Heard once.</summary>
 		public static void Cuj(string wavPath)

@@ -36,7 +36,7 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 position)
 		{
 			Vector3 w = ScreenToWorldPoint(new Vector3(position.x, position.y, 0f));
-			return new Ray(w, Vector3.forward);
+			return new Ray(w);
 		}
 	}
 
@@ -44,7 +44,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public Vector3 size = Vector3.one;
-		public bool enabled = true;
 
 		internal bool Sadrzi(Vector3 tacka)
 		{
@@ -64,13 +63,12 @@ namespace UnityEngine
 			float d = float.MaxValue;
 			foreach (GameObject g in Engine.Objekti.Where(o => o.activeInHierarchy)) {
 				Collider c = g.GetComponent<Collider>();
-				if (c == null || !c.enabled || !c.Sadrzi(ray.origin)) continue;
+				if (c == null || !c.Sadrzi(ray.origin)) continue;
 				float dz = g.transform.position.z - ray.origin.z;
 				if (dz >= 0f && dz <= maxDistance && dz < d) { d = dz; najblizi = c; }
 			}
 			if (najblizi == null) return false;
 			hitInfo.collider = najblizi;
-			hitInfo.distance = d;
 			return true;
 		}
 	}
@@ -106,10 +104,9 @@ namespace UnityEngine
 	public class GUIText : Behaviour
 	{
 		public string text = "";
-		public Font font;
 	}
 
-	public enum TextureFormat { RGB24, ARGB32 }
+	public enum TextureFormat { RGB24 }
 
 	public class Texture2D : Object
 	{

@@ -17,7 +17,6 @@ namespace UnityEngine
 		public static Vector3 operator +(Vector3 a, Vector3 b) { return new Vector3(a.x + b.x, a.y + b.y, a.z + b.z); }
 		public static Vector3 operator -(Vector3 a, Vector3 b) { return new Vector3(a.x - b.x, a.y - b.y, a.z - b.z); }
 		public static Vector3 operator *(Vector3 a, float d) { return new Vector3(a.x * d, a.y * d, a.z * d); }
-		public static Vector3 operator *(float d, Vector3 a) { return a * d; }
 		public static Vector3 operator /(Vector3 a, float d) { return new Vector3(a.x / d, a.y / d, a.z / d); }
 		public static bool operator ==(Vector3 a, Vector3 b) { return (a - b).magnitude < 1e-5f; }
 		public static bool operator !=(Vector3 a, Vector3 b) { return !(a == b); }
@@ -59,20 +58,18 @@ namespace UnityEngine
 
 	public struct Rect
 	{
-		public float x, y, width, height;
-		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
+		public Rect(float x, float y, float width, float height) { }
 	}
 
 	public struct Ray
 	{
-		public Vector3 origin, direction;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; this.direction = direction; }
+		public Vector3 origin;
+		public Ray(Vector3 origin) { this.origin = origin; }
 	}
 
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
 	}
 
@@ -89,7 +86,6 @@ namespace UnityEngine
 	{
 		static System.Random rnd = new System.Random();
 		public static int Range(int min, int max) { return max <= min ? min : rnd.Next(min, max); }
-		public static float Range(float min, float max) { return min + (float)rnd.NextDouble() * (max - min); }
 	}
 
 	[AttributeUsage(AttributeTargets.Field)]

@@ -13,16 +13,10 @@ namespace UnityEngine
 		string ime;
 		internal bool unisten;
 		public virtual string name { get { return ime; } set { ime = value; } }
-		public override string ToString() { return name; }
 
 		public static void Destroy(Object obj)
 		{
 			GameObject go = obj as GameObject;
-			if (go == null) {
-				Component c = obj as Component;
-				if (c != null) c.gameObject.komponente.Remove(c);
-				return;
-			}
 			go.SetActive(false);
 			foreach (Transform t in go.transform.SviIspod()) {
 				t.gameObject.unisten = true;
@@ -33,7 +27,7 @@ namespace UnityEngine
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? ((Component)target).gameObject;
+			GameObject go = target as GameObject;
 			go.transform.root.gameObject.ostaje = true;
 		}
 	}
@@ -44,16 +38,13 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; internal set; }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } }
 		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) { gameObject.SendMessage(methodName, value, options); }
-		public void SendMessage(string methodName, SendMessageOptions options) { gameObject.SendMessage(methodName, null, options); }
 	}
 
 	public class Behaviour : Component
 	{
-		public bool enabled = true;
 	}
 
 	public class MonoBehaviour : Behaviour
@@ -93,9 +84,8 @@ namespace UnityEngine
 		internal int doFrejma;
 	}
 
-	public class YieldInstruction { }
-	public class WaitForFixedUpdate : YieldInstruction { }
-	public class WaitForSeconds : YieldInstruction
+	public class WaitForFixedUpdate { }
+	public class WaitForSeconds
 	{
 		internal float sekunde;
 		public WaitForSeconds(float seconds) { sekunde = seconds; }
@@ -117,7 +107,6 @@ namespace UnityEngine
 			komponente.Add(transform);
 			Engine.Objekti.Add(this);
 		}
-		public GameObject() : this("New Game Object") { }
 
 		public bool activeSelf { get { return aktivan; } }
 		public bool activeInHierarchy { get { return aktivan && !unisten && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
