@@ -62,9 +62,7 @@ static class Program
 			for (int i = (int)Math.Round(Broj(d[1]) / Engine.Korak); i > 0 && !Application.ugasena; i--) Engine.Frame();
 			break;
 		case "send":
-			GameObject g = GameObject.Find(d[1]);
-			if (g == null) Console.WriteLine("error: no active object " + d[1]);
-			else g.SendMessage(d[2], d.Length > 3 ? d[3] : null);
+			Aktivan(d[1]).SendMessage(d[2], d.Length > 3 ? d[3] : null);
 			break;
 		case "type":
 			GUI.Otkucano = red.Length > 5 ? red.Substring(5) : "";
@@ -94,12 +92,18 @@ static class Program
 		return Engine.Objekti.Select(o => o.GetComponent<Camera>()).Where(c => c != null);
 	}
 
+	static GameObject Aktivan(string ime)
+	{
+		GameObject g = GameObject.Find(ime);
+		if (g == null) throw new Exception("no active object " + ime);
+		return g;
+	}
+
 	/// <summary>The screen point of an active object: through the camera whose view holds it.</summary>
 	static Vector3 Tacka(string ime)
 	{
 		if (ime == "-") return SlobodnaTacka();
-		GameObject g = GameObject.Find(ime);
-		if (g == null) throw new Exception("no active object " + ime);
+		GameObject g = Aktivan(ime);
 		foreach (Camera c in Kamere().Where(c => c.gameObject.activeInHierarchy)) {
 			Vector3 s = c.WorldToScreenPoint(g.transform.position);
 			if (s.x >= 0 && s.x <= Screen.width && s.y >= 0 && s.y <= Screen.height && s.z > 0) return new Vector3(s.x, s.y);

@@ -89,11 +89,8 @@ namespace UnityEngine
 				foreach (AudioSource s in g.komponente.OfType<AudioSource>().Where(s => s.isPlaying))
 					for (int i = 0; i < n; i++) re[i] += s.clip.Uzorak(s.time - (n - i) * s.pitch / 44100.0, channel, false);
 			for (int i = 0; i < n; i++) {
-				double x = 2 * Math.PI * i / (n - 1), w = 1;
-				switch (window) {
-					case FFTWindow.BlackmanHarris: w = 0.35875 - 0.48829 * Math.Cos(x) + 0.14128 * Math.Cos(2 * x) - 0.01168 * Math.Cos(3 * x); break;
-				}
-				re[i] *= w * volume;
+				double x = 2 * Math.PI * i / (n - 1);
+				re[i] *= (0.35875 - 0.48829 * Math.Cos(x) + 0.14128 * Math.Cos(2 * x) - 0.01168 * Math.Cos(3 * x)) * volume;
 			}
 			for (int i = 1, j = 0; i < n; i++) {
 				int b = n >> 1;
