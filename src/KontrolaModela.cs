@@ -23,7 +23,7 @@ public class KontrolaModela : MonoBehaviour {
 	public float[] DuzineAnimacije;
 
 	public Animator ModelAnimator;
-	private int AnimBrojkaPricanje, AnimBrojkaAnimacije;
+	private int AnimBrojkaPricanje = Animator.StringToHash ("PricanjeFloat"), AnimBrojkaAnimacije = Animator.StringToHash ("ModelAnimacija");
 	public GameObject SlushanjeObjekat;
 	private bool SmejeSe = false, PoceoSwipe = false, PoceoStomak = false, PoceoGlavu = false,
  	PoceoSamarLevo = false, PoceoSamarDesno = false, PoceoGlavaPravo = false;
@@ -47,10 +47,6 @@ public class KontrolaModela : MonoBehaviour {
 
 	void Start () {
 		Sirina = (float)Screen.width;
-		// Parameter hashes are cached once; every ModelAnimator.SetInteger call here depends on
-		// them being set in Start.
-		AnimBrojkaAnimacije = Animator.StringToHash ("ModelAnimacija");
-		AnimBrojkaPricanje = Animator.StringToHash ("PricanjeFloat");
 		if(PrviPutOvde){
 			PrviPutOvde = false;
 			PustiAnimaciju(1);
@@ -103,6 +99,10 @@ public class KontrolaModela : MonoBehaviour {
 			Vatromet.SetActive(false);
 		}
 		Usta.SetActive (false);
+		Gitara.SetActive (false);
+		Zvonce.SetActive (false);
+		GrudvaSplat.SetActive (false);
+		Natpiss.SetActive (false);
 	}
 	
 	// Update is called once per frame
@@ -110,6 +110,8 @@ public class KontrolaModela : MonoBehaviour {
 
 	void Update () {
 
+		if(!mozeanimacija)
+			return;
 		if(Input.GetMouseButtonDown(0)){
 			MozeSlushanje = false;
 			SlushanjeObjekat.SetActive(false);
@@ -226,6 +228,7 @@ public class KontrolaModela : MonoBehaviour {
 						StartCoroutine("Cekaj", 3f);
 					}
 				}else{
+					StopCoroutine("Cekaj");
 					StartCoroutine("Cekaj", 1f);
 				}
 				// A press on the head centre that was released elsewhere is treated as a slap
@@ -499,8 +502,7 @@ public class KontrolaModela : MonoBehaviour {
 		}
 
 		StartCoroutine ("Cekaj", 0.5f);
-			// Stops loop sound 23, while PocniGlava starts loop 16.
-			ZaustaviLoop (23);
+			ZaustaviLoop (16);
 		MozeSlushanje = true;
 	}
 	

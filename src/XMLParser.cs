@@ -167,11 +167,11 @@ public class XMLParser : MonoBehaviour {
 		XMLParser.TextZaKamKord = node.ChildNodes[47].InnerText;
 		XMLParser.MerryPoruka = node.ChildNodes[87].InnerText;
 		Debug.Log(XMLParser.TextZaKamKord);
-		// Only one scaling path runs. Arabic text is reshaped but keeps its previous scale and is
-		// not reset by VratiVelicinu.
+		// Only one scaling path runs. Arabic text is reshaped and gets its recorded scale back.
 		if(jezik=="Arapski")
 		{
 			SrediArapski();
+			VratiVelicinu();
 		} else if(jezik=="Ruski" || jezik == "Grcki")
 			SrediRuski();
 		else

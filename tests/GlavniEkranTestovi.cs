@@ -35,10 +35,12 @@ public class GlavniEkranTestovi
 			new[] { "drag - 0 -150", "=14}", "Natpiss", "Zvuci14 playing" },
 			new[] { "drag - 0 150", "=7}", "Zvuci13 playing" },
 			new[] { "tap Jelka; tap Kamin; tap QQClock; tap Snesko", "=2}", "AmbientZvuci0 playing", "AmbientZvuci3 playing" },
+			new[] { "send DedaMraz PocniGlava; wait 0.2; show ZvuciSve; send DedaMraz ZavrshiGlava; wait 0.3", "Zvuci16 playing", "=2}" },
 		};
 		string komande = Start + string.Concat(dodiri.Select(d => d[0] + "; wait 0.3; show DedaMraz; show ZvuciSve; wait 2.5; "));
 		string izlaz = Igra.Igraj(komande);
 		Redom(izlaz, dodiri.SelectMany(d => d.Skip(1)).ToArray());
+		Assert.DoesNotContain("Zvuci16 playing", izlaz.Substring(izlaz.LastIndexOf("DedaMraz anim")));
 		Assert.DoesNotContain("Exception", izlaz);
 	}
 
