@@ -31,11 +31,11 @@ public class Standardni : MonoBehaviour {
 	/// </summary>
 	void OnEnable()
 	{
-		int num = PlayerPrefs.GetInt("Sesija");
-		Debug.Log("Sesija je: "+num);
+		int sesija = PlayerPrefs.GetInt("Sesija");
+		Debug.Log("Sesija je: "+sesija);
 		// Invoke delays the check by one second. If the object is disabled first, OnDisable still
 		// hides kovceg.
-		if(!PlayerPrefs.HasKey("odgledaoJedanVideo") && num > 1)
+		if(!PlayerPrefs.HasKey("odgledaoJedanVideo") && sesija > 1)
 		{
 			Invoke("Proveri",1f);
 		}
