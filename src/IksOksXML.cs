@@ -44,7 +44,7 @@ public class IksOksXML : MonoBehaviour
 
 		else if(imeJezika != "TajlandskiInterfejs")
 		{
-			VartiObicanFont();
+			VratiObicanFont();
 		}
 
 		for (int i = 0 ; i < brojkeZaTekstove.Length ; i++)
@@ -69,7 +69,7 @@ public class IksOksXML : MonoBehaviour
 		}
 	}
 
-	void VartiObicanFont()
+	void VratiObicanFont()
 	{
 		for (int i = 0 ; i < brojkeZaTekstove.Length ; i++)
 		{

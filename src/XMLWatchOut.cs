@@ -31,12 +31,12 @@ public class XMLWatchOut : MonoBehaviour {
 		}
 
 
-		string temp;
+		string fajl;
 		XmlDocument theXmlDocument;
 		
 		// Load a XML file from Resources folder
-		temp = XMLParser.jezik + "Interfejs";
-		aset = (TextAsset)Resources.Load("Lokalizacija/"+temp);
+		fajl = XMLParser.jezik + "Interfejs";
+		aset = (TextAsset)Resources.Load("Lokalizacija/"+fajl);
 		
 		// Loads a new XML document from the text of the asset
 		theXmlDocument = new XmlDocument();
