@@ -127,7 +127,6 @@ public class Komunikacija : MonoBehaviour {
 		// A null resolver stops the XML from loading external entities.
 		doc.XmlResolver = null;
 		doc.LoadXml(aset.ToString());
-		int BrojPoruka=doc.FirstChild.ChildNodes.Count;
 		XmlNode nodes1 = doc.FirstChild;
 		for(int i=0;i<6;i++)
 		{

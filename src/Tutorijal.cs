@@ -49,7 +49,6 @@ public class Tutorijal : MonoBehaviour {
 		
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		int total = doc.FirstChild.ChildNodes.Count;
 		XmlNode node = doc.FirstChild;
 
 		if(XMLParser.jezik=="Tajlandski")

@@ -42,7 +42,6 @@ public class XMLJump : MonoBehaviour {
 		
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		int total = doc.FirstChild.ChildNodes.Count;
 		XmlNode node = doc.FirstChild;
 		Tekstovi[0].text = node.ChildNodes[39].InnerText; // total score
 		Tekstovi[1].text = node.ChildNodes[35].InnerText; // time given 

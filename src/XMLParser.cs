@@ -64,17 +64,13 @@ public class XMLParser : MonoBehaviour {
 	/// </summary>
 	public string VratiMiIme()
 	{
-		string vr = string.Empty;
 		string fajl = jezik + "Interfejs";
 		aset = (TextAsset)Resources.Load("Lokalizacija/"+fajl, typeof(TextAsset));
 
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		int total = doc.FirstChild.ChildNodes.Count;
 		XmlNode node = doc.FirstChild;
-		vr = node.ChildNodes[47].InnerText;
-	
-		return vr;
+		return node.ChildNodes[47].InnerText;
 	}
 	// Use this for initialization
 	void Start () {
@@ -120,7 +116,6 @@ public class XMLParser : MonoBehaviour {
 
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		int total = doc.FirstChild.ChildNodes.Count;
 		XmlNode node = doc.FirstChild;
 		Tekstovi[0].text = node.ChildNodes[4].InnerText; //home
 		Tekstovi[1].text = node.ChildNodes[33].InnerText; //noviigrac

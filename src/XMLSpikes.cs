@@ -38,7 +38,6 @@ public class XMLSpikes : MonoBehaviour {
 		
 		XmlDocument doc = new XmlDocument();
 		doc.LoadXml(aset.ToString());
-		int total = doc.FirstChild.ChildNodes.Count;
 		XmlNode node = doc.FirstChild;
 		// Indices 0 to 4 are filled, so Tekstovi needs at least five entries.
 		Tekstovi[0].text = node.ChildNodes[39].InnerText; // total score

@@ -44,8 +44,6 @@ public class XMLWatchOut : MonoBehaviour {
 		theXmlDocument.XmlResolver = null;
 		theXmlDocument.LoadXml(aset.ToString());
 		
-		int XmlChilds = theXmlDocument.FirstChild.ChildNodes.Count;
-		
 		// Gets the root element
 		XmlNode rootNode = theXmlDocument.FirstChild;
 		
