@@ -87,7 +87,7 @@ IEnumerator	 Provera() {
 	// from xml.
 	if(PlayerPrefs.GetString("jezik") == "Engleski"){
 		// The integer Random.Range excludes its upper bound, so the index runs 0 to 3.
-		Everyplay.SetMetadata("Santa",NaziviKlipova[Random.Range(0,NaziviKlipova.Length)].ToString());
+		Everyplay.SetMetadata("Santa",NaziviKlipova[Random.Range(0,NaziviKlipova.Length)]);
 	} else {
 			Everyplay.SetMetadata("Santa",xml.VratiMiIme());
 	}

@@ -46,7 +46,7 @@ public class KontrolaModela : MonoBehaviour {
 	public static bool PrviPutOvde = true;
 
 	void Start () {
-		Sirina = (float)Screen.width;
+		Sirina = Screen.width;
 		if(PrviPutOvde){
 			PrviPutOvde = false;
 			PustiAnimaciju(1);

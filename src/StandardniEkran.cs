@@ -285,8 +285,7 @@ public class StandardniEkran : MonoBehaviour {
                                     // Skips the 8-character "DugmeVic" prefix; the rest must be a
                                     // number or int.Parse throws. "DugmeVic12" plays joke 12.
                                     string KojiVic = rez2.Substring(8); //postoji ceo string
-                                    int pp = int.Parse(KojiVic);
-                                    UpaliVic(pp);
+                                    UpaliVic(int.Parse(KojiVic));
                                     Debug.Log(GameObject.Find(rez2).transform.position.x);
                                     // Nudges the slider one unit toward the centre when the tapped
                                     // button sits more than 1 unit off x=10.
@@ -452,8 +451,7 @@ public class StandardniEkran : MonoBehaviour {
         yield return new WaitForSeconds(0.5f);
         DugmiciSlikanje.SetActive(true);
 
-        string put= string.Empty;
-		put = Application.persistentDataPath + "/TalkingSanta/Photo0" + brojka+".png";
+        string put = Application.persistentDataPath + "/TalkingSanta/Photo0" + brojka+".png";
         Debug.Log("salji u xcode: " + put);
         GameObject.Find("Komunikacija").SendMessage("ShareSlike", put);
     }
@@ -492,8 +490,7 @@ public class StandardniEkran : MonoBehaviour {
 		}
         GameObject.Find("ZvuciSve").SendMessage("PustiZvuk", 19);
         yield return new WaitForSeconds(0.3f);
-        string put = string.Empty;
-        put = Application.persistentDataPath + "/TalkingSanta/Photo0" + brojka + ".png";
+        string put = Application.persistentDataPath + "/TalkingSanta/Photo0" + brojka + ".png";
 
         Texture2D tex=null;
         if (File.Exists(put))
@@ -506,7 +503,7 @@ public class StandardniEkran : MonoBehaviour {
             int visina = tex.height;
             // Keeps the image aspect: a 1280x720 capture gives 1.78, so the quad is scaled to 17.8
             // by 10.
-            float odnos = ((float)sirina) / (float)visina;
+            float odnos = (float)sirina / visina;
             slika.transform.localScale = new Vector3(10f*odnos, 10f, 0.1f);
 
             SlikanaSlika1.mainTexture = tex;
